@@ -138,6 +138,8 @@ public class JuegoTests
     public void LaCancionSigueLaSeñal()
     {
         Juego.Cargar("TP");
+        Assert.Contains("| audio 2 |", Juego.Cuadro("W"));
+        Assert.Contains("| audio 1 |", Juego.Cuadro("Q"));
         Assert.Contains("| audio 3 |", Juego.Cuadro("Audio.cambiarCancion 3"));
     }
 

@@ -147,6 +147,7 @@ public class Jugador : MonoBehaviour
             estela1.GetComponent<Estela>().tipoSeñal = 1;
             estela2.GetComponent<Estela>().tipoSeñal = 1;
             estela3.GetComponent<Estela>().tipoSeñal = 1;
+            audioSource.cambiarCancion(1);
             senoidal = true;
             triangular = false;
             brincos = false;
@@ -157,6 +158,7 @@ public class Jugador : MonoBehaviour
             estela1.GetComponent<Estela>().tipoSeñal = 2;
             estela2.GetComponent<Estela>().tipoSeñal = 2;
             estela3.GetComponent<Estela>().tipoSeñal = 2;
+            audioSource.cambiarCancion(2);
             senoidal = false;
             triangular = true;
             brincos = false;
@@ -167,6 +169,7 @@ public class Jugador : MonoBehaviour
             estela1.GetComponent<Estela>().tipoSeñal = 3;
             estela2.GetComponent<Estela>().tipoSeñal = 3;
             estela3.GetComponent<Estela>().tipoSeñal = 3;
+            audioSource.cambiarCancion(3);
             senoidal = false;
             triangular = false;
             brincos = true;
