@@ -112,6 +112,11 @@ public class JuegoTests
         Juego.Cargar("TP");
         var estela = Jugar("", "").estela1.transform;
         Assert.Equal(-Mathf.Sin(0.1f), estela.eulerAngles.z, 4);
+        var z = estela.eulerAngles.z;
+        Jugar("W", "", "", "", "", "");
+        Assert.Equal(z - 1.5f, estela.eulerAngles.z, 3);
+        Juego.Cargar("TP");
+        Assert.Equal(1, Jugar("E").estela2.transform.eulerAngles.z, 4);
     }
 
     [Fact]

@@ -20,7 +20,31 @@ public class Estela : MonoBehaviour
 
     void Update()
     {
-        actualHeight = Mathf.Sin(actualWidth) * heightMultiplier;
+        /* sigue el tipo de señal del jugador; la triangular empieza de nuevo en 0, como en el jugador */
+        if (tipoSeñal == 2 && !triangular)
+        {
+            actualWidth = 0;
+        }
+        senoidal = tipoSeñal == 1;
+        triangular = tipoSeñal == 2;
+        brincos = tipoSeñal == 3;
+
+        if (senoidal)
+        {
+            actualHeight = Mathf.Sin(actualWidth) * heightMultiplier;
+        }
+        if (triangular)
+        {
+            actualHeight = actualWidth * heightMultiplier;
+            if (actualWidth >= 1 || actualWidth <= -1)
+            {
+                acceleration *= -1;
+            }
+        }
+        if (brincos)
+        {
+            actualHeight = Mathf.Abs(Mathf.Sin(actualWidth) * heightMultiplier * 2f) - heightMultiplier;
+        }
         actualWidth += acceleration;
 
         transform.Rotate(0, 0, -actualHeight * rotationMultiplier);
